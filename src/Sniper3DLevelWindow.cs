@@ -36,7 +36,7 @@ public class Sniper3DLevelWindow: MonoBehaviour {
 	public void SetWindow(Sniper3DLevelInfo levelInfo)
 	{
 		// CurentUnlockedLevel is a one-based level number, while LevelID is zero-based.
-		if(ModeType == Constants.ModeType.Yearly) CurentUnlockedLevel = PreferenceManager.NumberOfMode1Levels;
+		if(ModeType == Constants.ModeType.Mode1) CurentUnlockedLevel = PreferenceManager.NumberOfMode1Levels;
 		else CurentUnlockedLevel = PreferenceManager.NumberOfMode2Levels + 1; 
 		
 		string t;
