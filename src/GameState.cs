@@ -63,6 +63,7 @@ public class GameState : MonoBehaviour
 		PlayGamesPlatform.DebugLogEnabled = true;
 		// Activate routes the Social calls in LoginPlayServices to Play Games.
 		PlayGamesPlatform.Activate();
+		StartCoroutine(LoginPlayServices());
 
         #region AdManager
 

@@ -67,37 +67,37 @@ public class TrainMovement : MonoBehaviour
             {
                 if (SelectedDirection == Direction.Forward)
                 {
-                    transform.Translate(Vector3.forward * Speed * Time.deltaTime, Space.Self);
+                    transform.Translate(Vector3.forward * localSpeed * Time.deltaTime, Space.Self);
                 }
                 else if (SelectedDirection == Direction.Backword)
                 {
-                    transform.Translate(-Vector3.forward * Speed * Time.deltaTime, Space.Self);
+                    transform.Translate(-Vector3.forward * localSpeed * Time.deltaTime, Space.Self);
 
                 }
                 else if (SelectedDirection == Direction.Up)
                 {
-                    transform.Translate(Vector3.up * Speed * Time.deltaTime, Space.Self);
+                    transform.Translate(Vector3.up * localSpeed * Time.deltaTime, Space.Self);
 
                 }
                 else if (SelectedDirection == Direction.Down)
                 {
-                    transform.Translate(-Vector3.up * Speed * Time.deltaTime, Space.Self);
+                    transform.Translate(-Vector3.up * localSpeed * Time.deltaTime, Space.Self);
 
                 }
                 else if (SelectedDirection == Direction.Right)
                 {
-                    transform.Translate(Vector3.right * Speed * Time.deltaTime, Space.Self);
+                    transform.Translate(Vector3.right * localSpeed * Time.deltaTime, Space.Self);
 
                 }
                 else if (SelectedDirection == Direction.Left)
                 {
-                    transform.Translate(-Vector3.right * Speed * Time.deltaTime, Space.Self);
+                    transform.Translate(-Vector3.right * localSpeed * Time.deltaTime, Space.Self);
 
                 }
                 else
                 {
                     // Default, or any unmatched value, moves the train down.
-                    transform.Translate(-Vector3.up * Speed * Time.deltaTime, Space.Self);
+                    transform.Translate(-Vector3.up * localSpeed * Time.deltaTime, Space.Self);
                 }
 
             }
