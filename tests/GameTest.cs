@@ -27,6 +27,7 @@ public abstract class GameTest : IDisposable
 		HealthManager.is_health_low = false;
 		InAppHandler.areAdsDisabled = false;
 		LMC.g_enemyUnitsRemaining = 0;
+		Constants.Selected_Level = 0;
 	}
 
 	public void Dispose()
