@@ -15,8 +15,6 @@ public static class ServerCallHandler
 	{
 		string sku = GoogleIAB.issuedProductId(purchaseData, signature);
 		Debug.Log("ServerCallHandler: VerifyInappPurchase " + (sku ?? "(invalid receipt)"));
-		if (callback == null)
-			return;
 		if (sku != null)
 			callback(ServerConstants.ResponceStatusCodes.Success, "receipt verified for " + sku, sku);
 		else

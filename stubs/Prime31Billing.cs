@@ -101,22 +101,17 @@ public static class GoogleIAB
 
 	public static void queryInventory(string[] skus)
 	{
-		Debug.Log("GoogleIAB: queryInventory " + (skus == null ? "" : string.Join(",", skus)));
+		Debug.Log("GoogleIAB: queryInventory " + string.Join(",", skus));
 		List<GooglePurchase> purchases = new List<GooglePurchase>();
 		List<GoogleSkuInfo> infos = new List<GoogleSkuInfo>();
-		if (skus != null)
+		foreach (string sku in skus)
 		{
-			foreach (string sku in skus)
-			{
-				if (sku == null)
-					continue;
-				GooglePurchase p;
-				if (owned.TryGetValue(sku, out p))
-					purchases.Add(p);
-				string[] entry;
-				if (catalogue.TryGetValue(sku, out entry))
-					infos.Add(new GoogleSkuInfo { productId = sku, price = entry[0], title = entry[1] });
-			}
+			GooglePurchase p;
+			if (owned.TryGetValue(sku, out p))
+				purchases.Add(p);
+			string[] entry;
+			if (catalogue.TryGetValue(sku, out entry))
+				infos.Add(new GoogleSkuInfo { productId = sku, price = entry[0], title = entry[1] });
 		}
 		GoogleIABManager.raiseQueryInventorySucceeded(purchases, infos);
 	}
@@ -125,12 +120,12 @@ public static class GoogleIAB
 	{
 		Debug.Log("GoogleIAB: purchaseProduct " + sku);
 		int paid;
-		if (sku != null && owned.ContainsKey(sku))
+		if (owned.ContainsKey(sku))
 		{
 			GoogleIABManager.raisePurchaseFailed("Item Already Owned", 7);
 			return;
 		}
-		if (sku == null || !payments.TryGetValue(sku, out paid) || paid <= 0)
+		if (!payments.TryGetValue(sku, out paid))
 		{
 			GoogleIABManager.raisePurchaseFailed("Purchase of " + sku + " was not paid", 1);
 			return;
@@ -153,7 +148,7 @@ public static class GoogleIAB
 	{
 		Debug.Log("GoogleIAB: consumeProduct " + sku);
 		GooglePurchase p;
-		if (sku != null && owned.TryGetValue(sku, out p))
+		if (owned.TryGetValue(sku, out p))
 		{
 			owned.Remove(sku);
 			GoogleIABManager.raiseConsumePurchaseSucceeded(p);
@@ -166,7 +161,7 @@ public static class GoogleIAB
 	internal static string issuedProductId(string originalJson, string signature)
 	{
 		GooglePurchase p;
-		if (originalJson != null && issued.TryGetValue(originalJson, out p) && p.signature == signature)
+		if (issued.TryGetValue(originalJson, out p) && p.signature == signature)
 			return p.productId;
 		return null;
 	}
