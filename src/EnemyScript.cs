@@ -47,12 +47,13 @@ public class EnemyScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The enemy is no longer alive and one enemy unit fewer remains.
+	/// The enemy is no longer alive, one enemy unit fewer remains and the player's path counts the kill.
 	/// </summary>
 	public virtual void playDeathAnimation()
 	{
 		isAlive = false;
 		LMC.g_enemyUnitsRemaining--;
+		Methods.getPlayer().GetComponent<PlayerMovement>().enemyKilled++;
 	}
 
 	public void onSpawn(EnemyDO pData, Transform et)
@@ -61,16 +62,18 @@ public class EnemyScript : MonoBehaviour
 		isRockteers = pData.isRockteers;
 		isCivilian = pData.isCivilian;
 		isAlive = true;
+		LMC.g_enemyUnitsRemaining++;
 		if (et != null)
 			transform.position = et.position;
 		gameObject.SetActive(true);
 	}
 
 	/// <summary>
-	/// Takes the fire pose, then shoots every FIRE_INTERVAL seconds while alive and the player lives.
+	/// Counts itself in, takes the fire pose, then shoots every FIRE_INTERVAL seconds while alive and the player lives.
 	/// </summary>
 	public void StartStaticBehaviour()
 	{
+		LMC.g_enemyUnitsRemaining++;
 		StartCoroutine(fireRoutine());
 	}
 

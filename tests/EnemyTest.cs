@@ -21,22 +21,6 @@ public class EnemyTest : GameTest
 		return c;
 	}
 
-	static EnemySoldierScript Soldier()
-	{
-		EnemySoldierScript s = Add<EnemySoldierScript>("enemy");
-		s.gunObject = new GameObject("Gun");
-		s.BloodSprite = new GameObject("Blood");
-		s.BloodSprite.transform.localScale = Vector3.zero;
-		s.fireSound = s.gameObject.AddComponent<AudioSource>();
-		s.stepsSound = s.gameObject.AddComponent<AudioSource>();
-		s.HeadArea = Inactive("Head");
-		s.directionalHitColliders = new GameObject[0];
-		s.gameObject.AddComponent<Animator>();
-		s.animScript = s.gameObject.AddComponent<EnemyAnimScript>();
-		s.firePosition = s.transform;
-		return s;
-	}
-
 	static double Health() { return System.Math.Round(HealthManager.HealthValue); }
 
 	[Fact]
@@ -103,19 +87,23 @@ public class EnemyTest : GameTest
 		et.position = new Vector3(5, 0, 0);
 		s.onSoldierSpawnPAB(new EnemyDO { Damage = 10 }, et);
 		Assert.True(s.gameObject.activeSelf && s.HeadArea.activeSelf);
-		s.StartStaticBehaviour();
+		EnemySoldierScript other = Soldier();
+		other.onSoldierSpawnSAD(new EnemyDO());
+		s.OnStartingFire();
 		Animator a = s.animScript.getAnimator;
 		Assert.True(s.fireposed == 1 && a.GetInteger("State") == ANIMSTATES.Infantry.FIRE);
-		Host.Run(2.1f);
+		s.OnGunFired();
+		Host.Step();
 		Assert.Equal(90, Health());
 		Assert.True(p.RighthitSprite.gameObject.activeSelf && s._SoundManager.Fire.isPlaying && s.gunObject.transform.localScale.x == 0.7f);
-		LMC.g_enemyUnitsRemaining = 2;
 		Constants.isHeadShot = s.hitFromLeft = true;
 		s.playDeathAnimation();
 		Assert.True(!s.IsAlive && !s.HeadArea.activeSelf && a.applyRootMotion && LMC.g_enemyUnitsRemaining == 1);
 		Assert.True(a.GetInteger("HeadShot") == 1 && a.GetInteger("DeathDirection") == (int)Constants.hitDirection.LEFT);
+		other.playDeathAnimation();
+		Assert.Equal(ANIMSTATES.Infantry.FLYING_DEATH, other.animScript.getAnimator.GetInteger("State"));
 		Assert.True(Constants.kill_count_soldier == 1 && Logged("LogDesignEvent Mission-1:EnemyKilled1"));
-		Assert.InRange(Constants.killBonus, 5, 6);
+		Assert.InRange(Constants.killBonus, 10, 12);
 		Host.Run(4);
 		Assert.True(!Constants.isHeadShot && s.BloodSprite.transform.localScale.x == 1 && Health() == 90);
 	}
@@ -127,6 +115,7 @@ public class EnemyTest : GameTest
 		EnemySoldierScript bonus = Soldier(), civilian = Soldier(), plain = Soldier();
 		civilian.IsBonus = plain.IsBonus = false;
 		SoundManager snd = plain._SoundManager;
+		bonus.onSoldierSpawnSAD(new EnemyDO());
 		civilian.onSoldierSpawnSAD(new EnemyDO { isCivilian = true });
 		plain.onSoldierSpawnSAD(new EnemyDO { isRockteers = true, Damage = 15 });
 		plain.OnStartingFire();
@@ -138,7 +127,6 @@ public class EnemyTest : GameTest
 		Assert.Equal(15, r.getDamage());
 		r.Recycle();
 		plain.OnGunFired();
-		LMC.g_enemyUnitsRemaining = 3;
 		snd.Fire.pitch = 2;
 		snd.Fire.Play();
 		bonus.playDeathAnimation();
@@ -164,7 +152,7 @@ public class EnemyTest : GameTest
 		Assert.True(s.fireposed == 0 && Health() == 100);
 		Constants.BeginPressed = true;
 		Host.Step();
-		Assert.Equal(1, s.fireposed);
+		Assert.True(s.fireposed == 1 && LMC.g_enemyUnitsRemaining == 1);
 		Host.Run(2);
 		Assert.Equal(95, Health());
 	}

@@ -90,9 +90,26 @@ public abstract class GameTest : IDisposable
 		player.shield = new GameObject("Shield");
 		player.HUDItems = Inactive("HUDItems");
 		player.GameItems = Inactive("GameItems");
+		player.gameObject.AddComponent<PlayerMovement>().positions = new MovementStruct[0];
 		Host.Step();
 		HealthManager.FillHealth();
 		return player;
+	}
+
+	protected static EnemySoldierScript Soldier()
+	{
+		EnemySoldierScript s = Add<EnemySoldierScript>("enemy");
+		s.gunObject = new GameObject("Gun");
+		s.BloodSprite = new GameObject("Blood");
+		s.BloodSprite.transform.localScale = Vector3.zero;
+		s.fireSound = s.gameObject.AddComponent<AudioSource>();
+		s.stepsSound = s.gameObject.AddComponent<AudioSource>();
+		s.HeadArea = Inactive("Head");
+		s.directionalHitColliders = new GameObject[0];
+		s.gameObject.AddComponent<Animator>();
+		s.animScript = s.gameObject.AddComponent<EnemyAnimScript>();
+		s.firePosition = s.transform;
+		return s;
 	}
 
 	protected static GameObject Inactive(string name)

@@ -117,7 +117,8 @@ public class PlayerTest : GameTest
 	[Fact]
 	public void PathStepsPerFrameAfterBeginRidesParentGoesOnAtKills()
 	{
-		PlayerMovement m = Add<PlayerMovement>();
+		PlayerMovement m = Player().GetComponent<PlayerMovement>();
+		EnemySoldierScript first = Soldier(), second = Soldier();
 		Transform car = new GameObject("Car").transform;
 		m.positions = new[] {
 			new MovementStruct { Pos = At(0, 20).transform, parent = car, Speed = 1, Enemies_atThatPosion = 1 },
@@ -131,10 +132,10 @@ public class PlayerTest : GameTest
 		Host.Run(1);
 		Assert.Equal(20, m.transform.position.z, 3);
 		Assert.Same(car, m.transform.parent);
-		m.enemyKilled = 0;
+		first.playDeathAnimation();
 		Host.Run(1);
 		Assert.Equal(20, m.transform.position.z, 3);
-		m.enemyKilled = 1;
+		second.playDeathAnimation();
 		Host.Run(0.9f);
 		Assert.Equal(20, m.transform.position.z, 3);
 		Host.Run(0.2f);
