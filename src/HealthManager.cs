@@ -148,7 +148,7 @@ public class HealthManager : MonoBehaviour
         {
             soundMan.StopLowHealthSound();
             is_health_low = false;
-            healthValue = 0;
+            healthValue = secondsPlayed = 0;
             return true;
         }
         // Recomputed so the refill continues from the reduced level.

@@ -16,10 +16,15 @@ public class Sniper3DLevelManager : MonoBehaviour
 
 	/// <summary>
 	/// Starts Constants.Selected_Level: takes a level's energy, then opens the gameplay scene
-	/// through the loading scene. Without enough energy nothing starts.
+	/// through the loading scene. A locked level, or too little energy, starts nothing.
 	/// </summary>
 	public void OnLevelWindowClicked()
 	{
+		foreach (Sniper3DLevelWindow window in LevelWindows)
+		{
+			if (window.LevelID + 1 == Constants.Selected_Level && !window.IsActive)
+				return;
+		}
 		if (!EnergyManager.HasEnoughEnergyToPlay())
 		{
 			Debug.Log("Not enough energy for level " + Constants.Selected_Level);

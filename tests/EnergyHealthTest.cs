@@ -95,8 +95,10 @@ public class EnergyHealthTest : GameTest
 		sounds.HeartBeat.Stop();
 		Assert.False(HealthManager.DeductHealth(25));
 		Assert.False(sounds.HeartBeat.isPlaying);
-		Assert.True(HealthManager.DeductHealth(1));
-		Assert.Equal(0f, HealthManager.HealthValue);
+		HealthManager.SetHealthValues(10);
+		Assert.True(HealthManager.DeductHealth(20));
+		Host.Step();
+		Assert.Equal(0f, HealthManager.HealthValue, 0.01f);
 		Assert.False(sounds.LowHealth.isPlaying || HealthManager.is_health_low);
 	}
 

@@ -48,6 +48,9 @@ public class MenuTest : GameTest
 		Assert.Equal(new[] { "200", "200", "10", "10", msg, msg, "L1", "L1", "L1" },
 			new[] { w.Cash1, w.Cash2, w.Energy1, w.Energy2, w.LevelMessage1, w.LevelMessage2, w.Title1, w.Title2, w.Title3 }.Select(t => t.text));
 
+		ws[2].gameObject.SendMessage("OnLevelWindowClicked");
+		Assert.Equal(100f, EnergyManager.EnergyValue, 3);
+		Assert.Equal("", Application.loadedLevelName);
 		w.gameObject.SendMessage("OnLevelWindowClicked");
 		Assert.Equal(2, Constants.Selected_Level);
 		Assert.Equal(90f, EnergyManager.EnergyValue, 3);
