@@ -36,7 +36,7 @@ public class GoogleSkuInfo
 
 public static class GoogleIABManager
 {
-#pragma warning disable 0067 // billingNotSupported, queryInventoryFailed and purchaseSucceeded are never raised here
+#pragma warning disable 0067 // billingNotSupported and queryInventoryFailed are never raised here
 	public static event Action billingSupportedEvent;
 	public static event Action<string> billingNotSupportedEvent;
 	public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
@@ -51,6 +51,7 @@ public static class GoogleIABManager
 	internal static void raiseBillingSupported() { if (billingSupportedEvent != null) billingSupportedEvent(); }
 	internal static void raiseQueryInventorySucceeded(List<GooglePurchase> p, List<GoogleSkuInfo> s) { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(p, s); }
 	internal static void raisePurchaseCompleteAwaitingVerification(string json, string sig) { if (purchaseCompleteAwaitingVerificationEvent != null) purchaseCompleteAwaitingVerificationEvent(json, sig); }
+	internal static void raisePurchaseSucceeded(GooglePurchase p) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(p); }
 	internal static void raisePurchaseFailed(string error, int code) { if (purchaseFailedEvent != null) purchaseFailedEvent(error, code); }
 	internal static void raiseConsumePurchaseSucceeded(GooglePurchase p) { if (consumePurchaseSucceededEvent != null) consumePurchaseSucceededEvent(p); }
 	internal static void raiseConsumePurchaseFailed(string error) { if (consumePurchaseFailedEvent != null) consumePurchaseFailedEvent(error); }
@@ -102,13 +103,11 @@ public static class GoogleIAB
 	public static void queryInventory(string[] skus)
 	{
 		Debug.Log("GoogleIAB: queryInventory " + string.Join(",", skus));
-		List<GooglePurchase> purchases = new List<GooglePurchase>();
+		// The inventory is every owned purchase; sku infos only for the asked ids.
+		List<GooglePurchase> purchases = new List<GooglePurchase>(owned.Values);
 		List<GoogleSkuInfo> infos = new List<GoogleSkuInfo>();
 		foreach (string sku in skus)
 		{
-			GooglePurchase p;
-			if (owned.TryGetValue(sku, out p))
-				purchases.Add(p);
 			string[] entry;
 			if (catalogue.TryGetValue(sku, out entry))
 				infos.Add(new GoogleSkuInfo { productId = sku, price = entry[0], title = entry[1] });
@@ -142,6 +141,7 @@ public static class GoogleIAB
 		owned[sku] = p;
 		issued[p.originalJson] = p;
 		GoogleIABManager.raisePurchaseCompleteAwaitingVerification(p.originalJson, p.signature);
+		GoogleIABManager.raisePurchaseSucceeded(p);
 	}
 
 	public static void consumeProduct(string sku)

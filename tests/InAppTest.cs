@@ -33,6 +33,7 @@ public class InAppTest : GameTest
 		Assert.Equal(371910, Constants.getPlayerCash());
 		Assert.Equal(374605, credited);
 		Assert.Equal(16, LogCount("consumePurchaseSucceededEvent"));
+		Assert.Equal(17, LogCount("purchaseSucceededEvent: GooglePurchase"));
 		Assert.True(InAppHandler.areAdsDisabled && PreferenceManager.AdsRemoved);
 		Assert.True(Logged("LogDesignEvent Level1:Gold15:Success") && Logged("LogDesignEvent Level1:Cash138000:Success"));
 		Assert.True(Logged("LogDesignEvent Level1:RemoveAds:Success"));
@@ -50,7 +51,7 @@ public class InAppTest : GameTest
 		Assert.EndsWith(":Fail", Constants.EventFlowString);
 		Assert.True(Logged("LogDesignEvent :Fail:Fail"));
 		Assert.Equal(0, Constants.getPlayerCoins());
-		Assert.False(InAppHandler.areAdsDisabled);
+		Assert.False(InAppHandler.areAdsDisabled || Logged("purchaseSucceededEvent"));
 	}
 
 	[Fact]
@@ -80,12 +81,13 @@ public class InAppTest : GameTest
 	}
 
 	[Fact]
-	public void RestorePurchasesRestoresOwnedAdRemoval()
+	public void OwnedAdRemovalIsRestoredOnLaunchAndByRestorePurchases()
 	{
 		GoogleIAB.testPaysFor("ls.noads");
 		GoogleIAB.purchaseProduct("ls.noads");
-		Handler(false);
-		Assert.False(InAppHandler.areAdsDisabled);
+		Handler(true);
+		Assert.True(InAppHandler.areAdsDisabled);
+		InAppHandler.areAdsDisabled = false;
 		InAppHandler.RestorePurchases();
 		Assert.True(InAppHandler.areAdsDisabled);
 	}
