@@ -66,15 +66,14 @@ Add<PoolHandler>();
 Host.Step();
 // Health comes from the server sync of scenes not laid out here: the level starts at full health.
 HealthManager.FillHealth();
-// The HUD's Begin button; then the helicopter's cue to fire (its movement script raises none in src/).
+// The HUD's Begin button; then the helicopter's cue to fire, which comes from outside the game's
+// scripts (an animation event): HandleOnStartFiring is empty in src/.
 Constants.BeginPressed = true;
 helicopter.SendMessage("hcFire");
 Host.Run(3f);
 
-// A rocket reaches the player: Unity's physics sends the trigger.
-RocketScript rocket = PoolHandler.Instance.getRocket(helicopter.transform.position);
-rocket.fire(20);
-body.SendMessage("OnTriggerEnter", rocket.GetComponent<Collider>());
+// One of the rockets the cannon fired reaches the player: Unity's physics sends the trigger.
+body.SendMessage("OnTriggerEnter", Object.FindObjectOfType<RocketScript>().GetComponent<Collider>());
 Host.Run(1f);
 
 // The application quits: Unity sends OnApplicationQuit to the objects that handle it.
