@@ -96,8 +96,6 @@ public static class LeanTween
 	{
 		foreach (LTDescr d in tweens.ToArray())
 		{
-			if (!tweens.Contains(d))
-				continue;
 			if (d.target == null)
 			{
 				tweens.Remove(d);

@@ -170,11 +170,7 @@ namespace UnityEngine
 				else
 				{
 					mb.StopAllCoroutines();
-					if (mb.enabledCalled)
-					{
-						mb.enabledCalled = false;
-						mb.SendLifecycle("OnDisable");
-					}
+					mb.Disable();
 				}
 			}
 			foreach (Transform child in transform.children.ToList())
@@ -307,11 +303,8 @@ namespace UnityEngine
 				{
 					if (value)
 						mb.Wake();
-					else if (mb.enabledCalled)
-					{
-						mb.enabledCalled = false;
-						mb.SendLifecycle("OnDisable");
-					}
+					else
+						mb.Disable();
 				}
 			}
 		}
@@ -388,13 +381,19 @@ namespace UnityEngine
 			}
 		}
 
-		internal override void DestroyComponent()
+		// OnDisable, once for each OnEnable sent.
+		internal void Disable()
 		{
-			if (enabledCalled && !destroyed)
+			if (enabledCalled)
 			{
 				enabledCalled = false;
 				SendLifecycle("OnDisable");
 			}
+		}
+
+		internal override void DestroyComponent()
+		{
+			Disable();
 			if (awoken)
 				SendLifecycle("OnDestroy");
 			StopAllCoroutines();
@@ -404,15 +403,17 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { routine = routine, owner = this };
-			Host.coroutines.Add(c);
-			Host.Advance(c);
-			return c;
+			return Begin(new Coroutine { routine = routine, owner = this });
 		}
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			Coroutine c = new Coroutine { routine = (IEnumerator)Find(methodName).Invoke(this, null), owner = this, methodName = methodName };
+			return Begin(new Coroutine { routine = (IEnumerator)Find(methodName).Invoke(this, null), owner = this, methodName = methodName });
+		}
+
+		// Runs the coroutine to its first yield; the host advances it from there.
+		Coroutine Begin(Coroutine c)
+		{
 			Host.coroutines.Add(c);
 			Host.Advance(c);
 			return c;
