@@ -40,6 +40,6 @@ public class BobbingScript : MonoBehaviour {
 
 	void OnDrawGizmos() {		
 		Gizmos.color = Color.red;
-		Gizmos.DrawSphere (Vector3.zero, 0.5f);
+		Gizmos.DrawSphere (transform.position, 0.5f);
 	}
 }

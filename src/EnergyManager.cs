@@ -25,9 +25,9 @@ public class EnergyManager : MonoBehaviour
     {
         get
         {
-            // The fractional part of energyValue*10 is the progress through the current tenth. For
-            // example, 0.47 gives part 0.7, so the result is 600/100 * 0.3 = 1.8 s.
-            float part = energyValue * 10;
+            // The fractional part of energyValue*maxEnergy is the progress through the current
+            // unit. For example, 0.475 of 100 gives part 0.5, so the result is 600/100 * 0.5 = 3 s.
+            float part = energyValue * EnergyValueMax;
             part = part - (int)part;
             return (instance.maxSecToRefillEnergy / (float)EnergyValueMax) * (1f - part);
         }

@@ -27,6 +27,9 @@ public class GenericCannonScript : MonoBehaviour
     {
         player = Methods.getPlayer().GetComponent<PlayerScript>();
         MuzzleScale = Muzzle.transform.localScale;
+        // Captures the inspector shot count once so resetCannon can restore it after
+        // planeMgRoutine counts it down.
+        startShots = planeMgShots;
     }
 
     public void resetCannon()
@@ -36,9 +39,6 @@ public class GenericCannonScript : MonoBehaviour
 
     private void OnEnable()
     {
-        // Captures the inspector shot count on each enable so resetCannon can restore it after
-        // planeMgRoutine counts it down.
-        startShots = planeMgShots;
         GenericMovementScript.OnStartFiring += HandleOnStartFiring;
     }
 

@@ -80,6 +80,13 @@ public class HealthManager : MonoBehaviour
             waitingForSync = true;
         }
         healthValue = secondsPlayed / maxSecToRefillHealth;
+        // A refill back to 0.4 ends the low-health warning, so a later drop starts it again.
+        if (is_health_low && healthValue >= 0.4)
+        {
+            if (soundMan != null)
+                soundMan.StopLowHealthSound();
+            is_health_low = false;
+        }
     }
 
     private void FillHealthLocal()
@@ -133,20 +140,25 @@ public class HealthManager : MonoBehaviour
     {
         // For example, 25 damage with a maximum of 100 removes 0.25.
         healthValue -= val / maxHealth;
-        // The SoundManager is found by tag on the first hit and cached in a static.
-        if (soundMan == null)
+        // The SoundManager is found by tag on the first hit and cached in a static. A scene
+        // without one plays no low-health sounds.
+        if (soundMan == null && GameObject.FindGameObjectWithTag("SoundManager") != null)
             soundMan = GameObject.FindGameObjectWithTag("SoundManager").GetComponent<SoundManager>();
         // is_health_low keeps the low-health sounds from restarting on every hit below 0.4.
         if (!is_health_low && healthValue < 0.4)
         {
-            soundMan.PlayHeartSound();
-            soundMan.PlayLowHealthSound();
+            if (soundMan != null)
+            {
+                soundMan.PlayHeartSound();
+                soundMan.PlayLowHealthSound();
+            }
             is_health_low = true;
         }
         // Returns true only when health drops below zero. Exactly zero returns false.
         if (healthValue < 0)
         {
-            soundMan.StopLowHealthSound();
+            if (soundMan != null)
+                soundMan.StopLowHealthSound();
             is_health_low = false;
             healthValue = secondsPlayed = 0;
             return true;

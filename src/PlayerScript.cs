@@ -137,7 +137,8 @@ public class PlayerScript : MonoBehaviour {
     public void setDamage(float pDamage, GameObject enemypos=null) {
         // Once dead, hits only silence the low-health warning and change nothing else.
         if (isDead){
-			_SoundManager.StopLowHealthSound();
+			if(_SoundManager!=null)
+				_SoundManager.StopLowHealthSound();
 			HealthManager.is_health_low=false;
 			return;	
 		}
@@ -164,7 +165,8 @@ public class PlayerScript : MonoBehaviour {
 		
 		// The hit sound is throttled: after playing, it stays muted for a random 2 to 5 s.
 		if(PlayPlayerHit){
-            _SoundManager.Play(SoundManager.SOUND_ENUM.PLAYER_HIT);
+            if(_SoundManager!=null)
+                _SoundManager.Play(SoundManager.SOUND_ENUM.PLAYER_HIT);
 			PlayPlayerHit=false;
 			Invoke("ActivateSoundAfter",UnityEngine.Random.Range(2f,5f));
 		}
@@ -239,7 +241,7 @@ public class PlayerScript : MonoBehaviour {
     /// </summary>
     public string GetIst(string source, int head_length) {
         if (head_length >= source.Length)
-            return source;
+            return string.Empty;
         return source.Substring(head_length);
     }
     public void updatePlayerDetails() {

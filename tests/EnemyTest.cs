@@ -60,6 +60,8 @@ public class EnemyTest : GameTest
 		mg.planeFire(M.PlaneStraight);
 		Host.Run(1);
 		Assert.Equal(80, Health());
+		mg.gameObject.SetActive(false);
+		mg.gameObject.SetActive(true);
 		mg.resetCannon();
 		mg.planeFire(M.PlaneStraight);
 		Host.Run(3);

@@ -26,6 +26,8 @@ public class EnergyHealthTest : GameTest
 		Assert.False(EnergyManager.HasEnoughEnergyToPlay());
 		EnergyManager.SetEnergyValues(11);
 		Assert.True(EnergyManager.HasEnoughEnergyToPlay());
+		EnergyManager.SetEnergyValues(47.5f);
+		Assert.Equal(3f, EnergyManager.TimeTillNextEnergy, 0.01f);
 		EnergyManager.SetEnergyValues(2.5f, 10, 8);
 		Assert.Equal(2.5f, EnergyManager.EnergyValue, 0.01f);
 		Assert.Equal(4f, EnergyManager.TimeTillNextEnergy, 0.01f);
@@ -99,6 +101,10 @@ public class EnergyHealthTest : GameTest
 		Assert.True(HealthManager.DeductHealth(20));
 		Host.Step();
 		Assert.Equal(0f, HealthManager.HealthValue, 0.01f);
+		Assert.False(sounds.LowHealth.isPlaying || HealthManager.is_health_low);
+		HealthManager.SetHealthValues(30, 100, 1);
+		HealthManager.DeductHealth(0);
+		Host.Run(10.5f);
 		Assert.False(sounds.LowHealth.isPlaying || HealthManager.is_health_low);
 	}
 

@@ -65,11 +65,12 @@ public abstract class GameTest : IDisposable
 
 	/// <summary>
 	/// A gameplay scene's player at full health: HUD, aim, hit sprites, sounds and the health
-	/// manager, after their Start has run.
+	/// manager, after their Start has run; sounds false leaves the SoundManager out.
 	/// </summary>
-	protected static PlayerScript Player()
+	protected static PlayerScript Player(bool sounds = true)
 	{
-		Sounds();
+		if (sounds)
+			Sounds();
 		Add<HealthManager>();
 		Add<tk2dSprite>("LeftHit");
 		Add<tk2dSprite>("RightHit");

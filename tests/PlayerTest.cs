@@ -64,6 +64,17 @@ public class PlayerTest : GameTest
 	}
 
 	[Fact]
+	public void WithoutASoundManagerHitsStillReachTheHudAndEndTheGame()
+	{
+		PlayerScript p = Player(false);
+		p.setDamage(70);
+		Assert.Equal(0.3f, p.hudScript.HealthBar.localScale.x, 2);
+		p.setDamage(40);
+		p.setDamage(10);
+		Assert.True(p.isPlayerDead());
+	}
+
+	[Fact]
 	public void ShieldBlocksHitsForInvisibilityLevelPlus5SecondsOnce()
 	{
 		PlayerPrefs.SetInt("InvisiabilityLevel", 2);
@@ -111,7 +122,7 @@ public class PlayerTest : GameTest
 		PlayerPrefs.SetInt("GameTutorialShown", 1);
 		p.directStart(Vector3.zero);
 		Assert.False(p.hudScript.TutorialPanel.activeSelf);
-		Assert.Equal("ef|cdef|ab|ab", p.GetLast("abcdef", 2) + "|" + p.GetIst("abcdef", 2) + "|" + p.GetLast("ab", 5) + "|" + p.GetIst("ab", 5));
+		Assert.Equal("ef|cdef|ab|", p.GetLast("abcdef", 2) + "|" + p.GetIst("abcdef", 2) + "|" + p.GetLast("ab", 5) + "|" + p.GetIst("ab", 5));
 	}
 
 	[Fact]
