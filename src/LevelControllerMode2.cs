@@ -6,10 +6,6 @@ using UnityEngine.UI;
 /// </summary>
 public class LevelControllerMode2 : MonoBehaviour
 {
-	public LevelControllerMode2()
-	{
-	}
-
 	private void Start()
 	{
 		

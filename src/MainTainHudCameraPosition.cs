@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class MainTainHudCameraPosition : MonoBehaviour
 {
-	public MainTainHudCameraPosition()
-	{
-	}
-
 	private void Start()
 	{
 		
@@ -19,6 +15,6 @@ public class MainTainHudCameraPosition : MonoBehaviour
 	private void SetHudCameraPosition()
 	{
 		// Keeps local x and z, and pins only the height to 5608.
-		base.transform.localPosition = new Vector3(base.transform.localPosition.x, 5608f, base.transform.localPosition.z);
+		transform.localPosition = new Vector3(transform.localPosition.x, 5608f, transform.localPosition.z);
 	}
 }

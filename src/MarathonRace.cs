@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class MarathonRace : MonoBehaviour
 {
-	public MarathonRace()
-	{
-	}
-
 	private void Start()
 	{
 		
@@ -14,46 +10,45 @@ public class MarathonRace : MonoBehaviour
 
 	private void Update()
 	{
-		if (Constants.BeginPressed && this.firsttime)
+		if (Constants.BeginPressed && firsttime)
 		{
-			base.StartCoroutine(this.LerpRoutine());
+			StartCoroutine(LerpRoutine());
 			// Cleared so later frames where BeginPressed stays true start no second coroutine.
-			this.firsttime = false;
+			firsttime = false;
 		}
 		if (Constants.KillShotActive)
 		{
-			this.MovetoidlePos();
+			MovetoidlePos();
 		}
 	}
 
 	private IEnumerator LerpRoutine()
 	{
-		while (this.flag)
+		while (isRunning)
 		{
-			this.Anim.SetInteger("State", this.RunState);
+			Anim.SetInteger("State", RunState);
 			// Within 6 units the loop still moves this frame, then exits.
-			if (Vector3.Distance(base.transform.position, this.points[this.currentIndex].position) < 6f)
+			if (Vector3.Distance(transform.position, points[currentIndex].position) < 6f)
 			{
-				this.StopMovement();
+				StopMovement();
 			}
 			// time is the step per frame in world units, not seconds.
-			base.transform.position = Vector3.MoveTowards(base.transform.position, this.points[this.currentIndex].position, this.time);
-			base.transform.LookAt(this.points[this.currentIndex].position);
+			transform.position = Vector3.MoveTowards(transform.position, points[currentIndex].position, time);
+			transform.LookAt(points[currentIndex].position);
 			yield return new WaitForEndOfFrame();
 		}
-		yield break;
 	}
 
 	private void StopMovement()
 	{
-		this.flag = false;
-		this.Anim.SetInteger("State", this.StopState);
+		isRunning = false;
+		Anim.SetInteger("State", StopState);
 	}
 
 	private void MovetoidlePos()
 	{
-		this.flag = false;
-		this.Anim.SetInteger("State", this.idleState);
+		isRunning = false;
+		Anim.SetInteger("State", idleState);
 	}
 
 	public Transform[] points;
@@ -72,7 +67,7 @@ public class MarathonRace : MonoBehaviour
 
 	public float time = 1f;
 
-	private bool flag = true;
+	private bool isRunning = true;
 
 	private bool firsttime = true;
 }
