@@ -29,7 +29,7 @@ public class EnergyManager : MonoBehaviour
             // unit. For example, 0.475 of 100 gives part 0.5, so the result is 600/100 * 0.5 = 3 s.
             float part = energyValue * EnergyValueMax;
             part = part - (int)part;
-            return (instance.maxSecToRefillEnergy / (float)EnergyValueMax) * (1f - part);
+            return (instance.maxSecToRefillEnergy / EnergyValueMax) * (1f - part);
         }
     }
 

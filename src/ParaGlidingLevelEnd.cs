@@ -22,7 +22,7 @@ public class ParaGlidingLevelEnd : MonoBehaviour {
             // Invoke finds the method by name, so this string must match doneColllision; the
             // collider stays enabled for half a second more.
             Invoke("doneColllision", 0.5f);
-            GameObject sparks = (GameObject)Object.Instantiate(Explosion, new Vector3(collision.transform.position.x, collision.transform.position.y+0.5f, collision.transform.position.z), Quaternion.identity);
+            Object.Instantiate(Explosion, new Vector3(collision.transform.position.x, collision.transform.position.y+0.5f, collision.transform.position.z), Quaternion.identity);
            
           
 

@@ -39,17 +39,15 @@ public class Sniper3DLevelWindow: MonoBehaviour {
 		if(ModeType == Constants.ModeType.Mode1) CurentUnlockedLevel = PreferenceManager.NumberOfMode1Levels;
 		else CurentUnlockedLevel = PreferenceManager.NumberOfMode2Levels + 1; 
 		
-		string t;
-		
 		// Each value goes to the matching field on both frames, so whichever frame is shown has
 		// current text.
-		Cash1.text = Cash2.text = t = levelInfo._LevelData[LevelID].CashCost.ToString();
+		Cash1.text = Cash2.text = levelInfo._LevelData[LevelID].CashCost.ToString();
 		
-		Energy1.text = Energy2.text = t = levelInfo._LevelData[LevelID].EnergyCost.ToString();
+		Energy1.text = Energy2.text = levelInfo._LevelData[LevelID].EnergyCost.ToString();
 		
-		LevelMessage2.text = LevelMessage1.text = t = Constants.ResolveTextSize(levelInfo._LevelData[LevelID].Message1, 4);
+		LevelMessage2.text = LevelMessage1.text = Constants.ResolveTextSize(levelInfo._LevelData[LevelID].Message1, 4);
 		
-		Title2.text = Title1.text = Title3.text = t =  levelInfo._LevelData[LevelID].Title;
+		Title2.text = Title1.text = Title3.text = levelInfo._LevelData[LevelID].Title;
 		
 		// A locked tile shows only the inactive frame and reports IsActive false.
 		if(levelInfo._LevelData[LevelID].IsLocked)
