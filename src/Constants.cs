@@ -100,7 +100,7 @@ public class Constants
 	/// Evaluated once, when the class is first used: 30 + 5 = 35 for the airstrike and 25 + 5 = 30
 	/// for the mine.
 	/// </summary>
-	public static float AIRSTRIKE_DAMAGE = 30.0f + SPECIAL_POWER_DAMAGE_UPGRADE;
+	public static float AIRSTRIKE_DAMAGE = AIR_STRIKE_BASE_DAMAGE + SPECIAL_POWER_DAMAGE_UPGRADE;
 	public static float MINE_DAMAGE = 25.0f + SPECIAL_POWER_DAMAGE_UPGRADE;
 
 	public static int totalEnemies = 0;
@@ -535,7 +535,7 @@ public class Constants
 	{
 		// Example: 2 soldiers and 1 copter give 2*1 + 1*10 = 12 kill points.
 		return kill_count_soldier * 1 + kill_count_rocket * 2 + kill_count_copCar * 4 + kill_count_copter * 10 
-			+ kill_count_tank * SG_5;
+			+ kill_count_tank * 20;
 	}
 
 	public static int getLevelCash ()

@@ -280,7 +280,7 @@ public class PlayerScript : MonoBehaviour {
         // A call while the shield is up is ignored and does not extend its time.
         if (!isShieldEnabled) {
             isShieldEnabled = true;
-            LeanTween.scale(shield, Vector3.one, 2.0f);
+            LeanTween.scale(shield, Vector3.one, SHIELD_TWEEN_TIME);
             StartCoroutine("disableShield");
             StartCoroutine("spinShield");
         }
@@ -300,7 +300,7 @@ public class PlayerScript : MonoBehaviour {
         // that.
         yield return new WaitForSeconds(PreferenceManager.getInvisiabilityLevel() + SHIELD_OFFSET_TIME);
         isShieldEnabled = false;
-        LeanTween.scale(shield, Vector3.zero, 2.0f);
+        LeanTween.scale(shield, Vector3.zero, SHIELD_TWEEN_TIME);
         // Stopping by name works because the coroutine was started by name.
         StopCoroutine("spinShield");
         if (OnShieldDisaled != null)
