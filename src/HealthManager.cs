@@ -95,12 +95,12 @@ public class HealthManager : MonoBehaviour
         healthValue = secondsPlayed / maxSecToRefillHealth;
     }
 
-    private void SetHealthLocal(float curE, float maxE, float timeToFillOne)
+    private void SetHealthLocal(float curH, float maxH, float timeToFillOne)
     {
         // For example, 50 units at 60 s is 3000 s of 6000, which is 0.5.
-        secondsPlayed = curE * timeToFillOne;
-        maxHealth = maxE;
-        maxSecToRefillHealth = maxE * timeToFillOne;
+        secondsPlayed = curH * timeToFillOne;
+        maxHealth = maxH;
+        maxSecToRefillHealth = maxH * timeToFillOne;
         healthValue = secondsPlayed / maxSecToRefillHealth;
         isReady = true;
         // A fraction of 0.99 or more counts as full.
@@ -109,9 +109,9 @@ public class HealthManager : MonoBehaviour
             waitingForSync = false;
         }
     }
-    private void SetHealthLocal(float curE)
+    private void SetHealthLocal(float curH)
     {
-        secondsPlayed = curE * (maxSecToRefillHealth / maxHealth);
+        secondsPlayed = curH * (maxSecToRefillHealth / maxHealth);
         healthValue = secondsPlayed / maxSecToRefillHealth;
 
         isReady = true;
